@@ -1,0 +1,8 @@
+using UnityEngine;
+
+[System.Serializable]
+public class SistemaNick : MonoBehaviour
+{
+	// The nick that the registration found taken, read by Idioma.
+	public static string Login;
+}

@@ -1,0 +1,90 @@
+// Stand-in for the Unity engine, which is not rebuilt: time, input, scenes, screen and saved preferences,
+// as the host sets them and the game's scripts call them.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public enum KeyCode { Mouse0 = 323 }
+
+	public enum ScreenOrientation { Unknown = 0, LandscapeLeft = 3 }
+
+	public static class Screen
+	{
+		public static ScreenOrientation orientation { get; set; }
+	}
+
+	public static class Application
+	{
+		// The scene last asked for.
+		public static string loadedLevelName { get; private set; }
+
+		public static void LoadLevel (string name)
+		{
+			loadedLevelName = name;
+		}
+	}
+
+	public static class Time
+	{
+		public static float deltaTime { get; set; }
+	}
+
+	public static class Random
+	{
+		static readonly System.Random gerador = new System.Random ();
+
+		// max is excluded.
+		public static int Range (int min, int max)
+		{
+			return gerador.Next (min, max);
+		}
+	}
+
+	public static class Debug
+	{
+		public static void Log (object message)
+		{
+			Console.Error.WriteLine (message);
+		}
+	}
+
+	// What happened in this frame: the host fills it before the frame and clears it after.
+	public static class Input
+	{
+		public static Vector3 mousePosition { get; set; }
+		public static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode> ();
+		public static readonly HashSet<string> buttonsDown = new HashSet<string> ();
+
+		public static bool GetKeyDown (KeyCode key)
+		{
+			return keysDown.Contains (key);
+		}
+
+		public static bool GetButtonDown (string buttonName)
+		{
+			return buttonsDown.Contains (buttonName);
+		}
+	}
+
+	public static class PlayerPrefs
+	{
+		static Dictionary<string, int> valores = new Dictionary<string, int> ();
+
+		public static int GetInt (string key)
+		{
+			int valor;
+			return valores.TryGetValue (key, out valor) ? valor : 0;
+		}
+
+		public static void SetInt (string key, int value)
+		{
+			valores[key] = value;
+		}
+
+		public static void DeleteAll ()
+		{
+			valores = new Dictionary<string, int> ();
+		}
+	}
+}

@@ -2,6 +2,8 @@
 // as the host sets them and the game's scripts call them.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -67,19 +69,45 @@ namespace UnityEngine
 		}
 	}
 
+	// Kept in a plain text file in the working directory, a key=value a line: read at the first GetInt and
+	// written by Save.
 	public static class PlayerPrefs
 	{
-		static Dictionary<string, int> valores = new Dictionary<string, int> ();
+		const string arquivo = "PlayerPrefs.txt";
+		static Dictionary<string, int> valores;
+
+		static Dictionary<string, int> Valores
+		{
+			get
+			{
+				if (valores == null)
+				{
+					valores = new Dictionary<string, int> ();
+					if (File.Exists (arquivo))
+						foreach (var linha in File.ReadAllLines (arquivo))
+						{
+							var partes = linha.Split ('=');
+							valores[partes[0]] = int.Parse (partes[1]);
+						}
+				}
+				return valores;
+			}
+		}
 
 		public static int GetInt (string key)
 		{
 			int valor;
-			return valores.TryGetValue (key, out valor) ? valor : 0;
+			return Valores.TryGetValue (key, out valor) ? valor : 0;
 		}
 
 		public static void SetInt (string key, int value)
 		{
-			valores[key] = value;
+			Valores[key] = value;
+		}
+
+		public static void Save ()
+		{
+			File.WriteAllLines (arquivo, Valores.Select (p => p.Key + "=" + p.Value));
 		}
 
 		public static void DeleteAll ()

@@ -113,7 +113,7 @@ public bool seguir;
 	void Update ()
 	{
 		// Falls back to idle animation 2 only while no action flag holds the cat.
-		if(entrou == true && !clicoupata &&!clicoupataorelha  && !comer && !deitar &&!deitado &&!cInicio&&!chamando&&!chamou && !brincarB && !Bolinha.segurando && !play && !beber && !arranhar ){
+		if(entrou == true && !cutucada && !clicoupata &&!clicoupataorelha  && !comer && !deitar &&!deitado &&!cInicio&&!chamando&&!chamou && !brincarB && !Bolinha.segurando && !play && !beber && !arranhar ){
 animacao = 2;
 		}
 		

@@ -59,11 +59,10 @@ public class Idioma : MonoBehaviour {
 		public static string AranhaCheia;
 
 	void Start () {
-	// This default is overwritten at once by the saved value below, which is 0 when nothing is
-	// saved.
+	// Portuguese is the default: it holds when nothing is saved.
 	brasil = true;
 	ingles = PlayerPrefs.GetInt("ingles") == 1 ? true : false;
-	brasil = PlayerPrefs.GetInt("brasil") == 1 ? true : false;
+	brasil = PlayerPrefs.GetInt("brasil", 1) == 1 ? true : false;
 	espanha = PlayerPrefs.GetInt("espanha") == 1 ? true : false;
 	}
 	

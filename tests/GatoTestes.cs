@@ -142,6 +142,18 @@ public class GatoTestes : Teste
 	}
 
 	[Fact]
+	public void Cutucado_parado_reage_e_volta_ao_descanso ()
+	{
+		cena.Iniciar ();
+		cena.Esperar (0.5f);
+		cena.Cutucar ();
+		cena.Esperar (1.5f);
+		Assert.Contains (Clipe, new[] { "A_play", "B_picks" });
+		cena.Esperar (0.3f);
+		Assert.Equal ("B_idle", Clipe);
+	}
+
+	[Fact]
 	public void Gato_sentado_ignora_toques ()
 	{
 		cena.Iniciar ();

@@ -64,4 +64,13 @@ public class IdiomaTestes : Teste
 		Assert.Equal ("Ya existe: gato1", Idioma.RGjaexiste);
 		Assert.Equal (new[] { 0, 1, 1 }, new[] { PlayerPrefs.GetInt ("ingles"), PlayerPrefs.GetInt ("brasil"), PlayerPrefs.GetInt ("espanha") });
 	}
+
+	[Fact]
+	public void Sem_nada_salvo_os_textos_sao_em_portugues ()
+	{
+		cena.Iniciar ();
+		cena.Esperar (1 / 60f);
+		Assert.Equal ("Quer mesmo Sair? :'(", Idioma.sair);
+		Assert.StartsWith ("Ola jogador", Idioma.bemvindoNovato);
+	}
 }

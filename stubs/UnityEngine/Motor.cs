@@ -94,10 +94,10 @@ namespace UnityEngine
 			}
 		}
 
-		public static int GetInt (string key)
+		public static int GetInt (string key, int defaultValue = 0)
 		{
 			int valor;
-			return Valores.TryGetValue (key, out valor) ? valor : 0;
+			return Valores.TryGetValue (key, out valor) ? valor : defaultValue;
 		}
 
 		public static void SetInt (string key, int value)

@@ -94,6 +94,7 @@ public bool seguir;
 	{
 		entrou = true;
 		speed = 0.1f;
+		targetPosition = transform.position;
 	relaxado = true;
 	// tempocutucada is the one countdown shared by poke, eat, sleep, play and scratch; each state
 	// reloads it on entry and counts it down.
@@ -160,9 +161,6 @@ animacao = 2;
             transform.position += dir.normalized * move;
         }
 			
-			//mecher o quanto vai andar pra frente
-			transform.position += (targetPosition - transform.position).normalized * speed * Time.deltaTime;
-			
 				// Speed and animation follow distance: 0.5 or more runs at 0.5, 0.01 to 0.5 walks
 				// at 0.3, closer stands idle.
 				if(dist >= 0.5f){
@@ -186,6 +184,10 @@ animacao = 2;
 						entendiado = false;
 						clicouplano = false;
 				}
+		}else{
+			// While an action holds the cat, the tap target stays on it, so it does not walk off when
+			// the action ends.
+			targetPosition = transform.position;
 		}
 		
 		if(brincarB == true || brincarD == true){

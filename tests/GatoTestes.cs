@@ -23,10 +23,13 @@ public class GatoTestes : Teste
 	public void Anda_ate_o_toque ()
 	{
 		var ponto = new Vector3 (3, 0, 4);
+		gato.transform.position = new Vector3 (1, 0, 1);
 		cena.Iniciar ();
+		cena.Esperar (1);
+		Assert.True (Em (new Vector3 (1, 0, 1)));
 		cena.Toque (3, 4);
 		cena.Esperar (1 / 60f);
-		Assert.InRange (gato.transform.rotation.eulerAngles.y, 36.8f, 36.9f);
+		Assert.InRange (gato.transform.rotation.eulerAngles.y, 33.6f, 33.7f);
 		Assert.Equal ("A_run", Clipe);
 		EsperarAte (() => Clipe != "A_run");
 		Assert.Equal ("A_walk", Clipe);
@@ -91,6 +94,8 @@ public class GatoTestes : Teste
 		Assert.Equal ("A_nail_pole_end", Clipe);
 		cena.Esperar (0.5f);
 		Assert.False (IA_gato.chamou || IA_gato.chamando);
+		cena.Esperar (1);
+		Assert.True (Em (gato.arranhador.transform.position));
 
 		// Called alone, it goes to inicio the same way.
 		IA_gato.chamando = true;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class Bolinha : MonoBehaviour
 {
 	// The ball is held; IA_gato clears it when the cat takes the ball.

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class IA_gato : MonoBehaviour
 {
 public int smooth = 0;

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class LoadSwing : MonoBehaviour
 {
 	// Use this for initialization

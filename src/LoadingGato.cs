@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class LoadingGato : MonoBehaviour
 {
 	// Use this for initialization

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-[System.Serializable]
 public class SistemaNick : MonoBehaviour
 {
 	// The nick that the registration found taken, read by Idioma.

@@ -134,11 +134,10 @@ animacao = 2;
                 float hitdist = 0.0f;
 				if (playerPlane.Raycast (ray, out hitdist)) 
 				{
-					var targetPoint = ray.GetPoint(hitdist);
 					targetPosition = ray.GetPoint(hitdist);
 					// The cat faces the target at once; walking then moves straight along that
 					// heading.
-					var targetRotation = Quaternion.LookRotation(targetPoint - transform.position);
+					var targetRotation = Quaternion.LookRotation(targetPosition - transform.position);
 					transform.rotation = targetRotation;
 				}
 			}
@@ -316,10 +315,9 @@ rotQ = Quaternion.LookRotation (DistV);
 if(comer == true || deitar == true || cInicio == true || chamando == true || brincarB == true || beber == true || arranhar == true){
 
 // Only the yaw is replaced, so the cat faces the target without tilting.
-float test2 = rotQ.eulerAngles.y + 180;
  var newRotation = transform.rotation;
  var eulerRotation = newRotation.eulerAngles;
- eulerRotation.y = test2; 
+ eulerRotation.y = rotQ.eulerAngles.y + 180; 
  newRotation.eulerAngles = eulerRotation;
  transform.rotation = newRotation;
 }
